@@ -1,0 +1,1 @@
+<%@ Application Inherits="Manage.Portal.MvcApplication" Language="C#" %>
