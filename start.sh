@@ -9,6 +9,7 @@ pkill -f fastcgi-mono-server4 && sleep 1 || true
 fastcgi-mono-server4 /applications=/:$W /socket=tcp:127.0.0.1:9000 >/tmp/manage-fastcgi.log 2>&1 &
 cat >/tmp/manage-nginx.conf <<CONF
 pid /tmp/manage-nginx.pid;
+error_log /tmp/manage-nginx.log;
 events {}
 http {
     server {
